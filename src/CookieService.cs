@@ -1,0 +1,17 @@
+using Android.Webkit;
+using DocScanner.Utils;
+
+namespace Lanlatix.Droid
+{
+    public class CookieService : ICookieService
+    {
+        public void ClearCookies()
+        {
+            var cookieManager = CookieManager.Instance;
+            // Null callback means the result is not awaited; Flush writes the cleared store to
+            // storage.
+            cookieManager.RemoveAllCookies(null);
+            cookieManager.Flush();
+        }
+    }
+}
