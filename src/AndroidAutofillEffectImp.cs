@@ -6,6 +6,9 @@ using System.Linq;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ResolutionGroupName("DocScanner")]
+[assembly: ExportEffect(typeof(Lanlatix.Droid.AndroidAutofillEffectImp), "AutofillEffect")]
+
 namespace Lanlatix.Droid
 {
     public class AndroidAutofillEffectImp : PlatformEffect

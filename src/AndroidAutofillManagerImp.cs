@@ -4,6 +4,8 @@ using Android.Views.Autofill;
 using DocScanner.Utils;
 using Java.Lang;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Lanlatix.Droid.AndroidAutofillManagerImp))]
+
 namespace Lanlatix.Droid
 {
     public class AndroidAutofillManagerImp : ICrossAutofillManager

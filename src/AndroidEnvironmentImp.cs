@@ -1,6 +1,8 @@
 using Android.OS;
 using DocScanner.Utils;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Lanlatix.Droid.AndroidEnvironmentImp))]
+
 namespace Lanlatix.Droid
 {
     public class AndroidEnvironmentImp : IEnvironment

@@ -8,6 +8,8 @@ using DocScanner.Utils;
 using Java.Nio;
 using Stream = System.IO.Stream;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Lanlatix.Droid.AndroidSaveDocsImp))]
+
 namespace Lanlatix.Droid
 {
     public class AndroidSaveDocsImp : ISaveDocs

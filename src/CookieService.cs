@@ -1,6 +1,8 @@
 using Android.Webkit;
 using DocScanner.Utils;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Lanlatix.Droid.CookieService))]
+
 namespace Lanlatix.Droid
 {
     public class CookieService : ICookieService

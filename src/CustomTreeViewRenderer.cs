@@ -11,6 +11,8 @@ using FormsViewGroup = Xamarin.Forms.Platform.Android.FormsViewGroup;
 using System;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(RadTreeView), typeof(Lanlatix.Droid.CustomTreeViewRenderer))]
+
 namespace Lanlatix.Droid
 {
 	/// <summary>
@@ -93,7 +95,7 @@ namespace Lanlatix.Droid
 				// Converts the pixel bounds back to Forms units before laying out the content.
 				double width = viewContext.FromPixels(right - left);
 				double height = viewContext.FromPixels(bottom - top);
-				Layout.LayoutChildIntoBoundingRegion(this.view.Element, new Rectangle(0, 0, width, height));
+				Xamarin.Forms.Layout.LayoutChildIntoBoundingRegion(this.view.Element, new Rectangle(0, 0, width, height));
 				this.view.UpdateLayout();
 			}
 			private void OnMeasureInvalidated(object sender, EventArgs e)
