@@ -91,10 +91,9 @@ namespace Lanlatix.Droid
 
 			protected override void OnLayout(bool changed, int left, int top, int right, int bottom)
 			{
-				var viewContext = this.Context;
 				// Converts the pixel bounds back to Forms units before laying out the content.
-				double width = viewContext.FromPixels(right - left);
-				double height = viewContext.FromPixels(bottom - top);
+				double width = this.Context.FromPixels(right - left);
+				double height = this.Context.FromPixels(bottom - top);
 				Xamarin.Forms.Layout.LayoutChildIntoBoundingRegion(this.view.Element, new Rectangle(0, 0, width, height));
 				this.view.UpdateLayout();
 			}
