@@ -27,7 +27,7 @@ namespace Xamarin.Forms
 			public IResourceDictionary GetSystemResources() => new ResourceDictionary();
 		}
 
-		// Only the services that the app's jobs reach do anything.
+		// Only the services that the app reaches do anything.
 		public class AndroidPlatformServices : DispatchProxy
 		{
 			protected override object Invoke(MethodInfo method, object[] args) => method.Name switch
